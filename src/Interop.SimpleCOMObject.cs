@@ -10,8 +10,16 @@ namespace Interop.SimpleCOMObject {
         /// </summary>
         public int m_dwCookie;
 
+        public _ISimpleCOMObjectEvents_Event01EventHandler m_Event01Delegate;
+
         internal _ISimpleCOMObjectEvents_SinkHelper() {
             this.m_dwCookie = 0;
+        }
+
+        public void Event01(string strMessage) {
+            if ((this.m_Event01Delegate != null)) {
+                this.m_Event01Delegate(strMessage);
+            }
         }
     }
     
@@ -52,6 +60,59 @@ namespace Interop.SimpleCOMObject {
         }
     }
     
+    internal sealed partial class _ISimpleCOMObjectEvents_EventProvider {
+
+        public event _ISimpleCOMObjectEvents_Event01EventHandler Event01 {
+            add {
+                if ((this.m_ConnectionPoint == null)) {
+                    this.Init();
+                }
+                _ISimpleCOMObjectEvents_SinkHelper helper = new _ISimpleCOMObjectEvents_SinkHelper();
+                this.m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
+                helper.m_Event01Delegate = value;
+                this.m_aEventSinkHelpers.Add(helper);
+            }
+            remove {
+                if ((this.m_ConnectionPoint == null)) {
+                    this.Init();
+                }
+                foreach (_ISimpleCOMObjectEvents_SinkHelper helper in this.m_aEventSinkHelpers) {
+                    if (helper.m_Event01Delegate.Equals(value)) {
+                        this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                        this.m_aEventSinkHelpers.Remove(helper);
+                        return;
+                    }
+                }
+            }
+        }
+
+        public void Finalize() {
+            if ((this.m_ConnectionPoint == null)) {
+                return;
+            }
+            foreach (_ISimpleCOMObjectEvents_SinkHelper helper in this.m_aEventSinkHelpers) {
+                this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+            }
+        }
+    }
+
+    [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
+    [System.Runtime.InteropServices.GuidAttribute("164025E5-6837-4556-A234-3B563407AC38")]
+    [System.Runtime.InteropServices.ComImportAttribute()]
+    public interface _ISimpleCOMObjectEvents {
+
+        [System.Runtime.InteropServices.DispIdAttribute(1)]
+        void Event01([System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string strMessage);
+    }
+
+    public delegate void _ISimpleCOMObjectEvents_Event01EventHandler(string strMessage);
+
+    [System.Runtime.InteropServices.ComEventInterfaceAttribute(typeof(_ISimpleCOMObjectEvents), typeof(_ISimpleCOMObjectEvents_EventProvider))]
+    public interface _ISimpleCOMObjectEvents_Event {
+
+        event _ISimpleCOMObjectEvents_Event01EventHandler Event01;
+    }
+
     [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4288)))]
     [System.Runtime.InteropServices.GuidAttribute("9EB07DC7-6807-4104-95FE-AD7672A87BD7")]
     [System.Runtime.InteropServices.ComImportAttribute()]
@@ -60,6 +121,12 @@ namespace Interop.SimpleCOMObject {
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(2)]
         void Method01([System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string strMessage) ;
+    }
+
+    [System.Runtime.InteropServices.CoClassAttribute(typeof(SimpleCOMObjectClass))]
+    [System.Runtime.InteropServices.GuidAttribute("9EB07DC7-6807-4104-95FE-AD7672A87BD7")]
+    [System.Runtime.InteropServices.ComImportAttribute()]
+    public interface SimpleCOMObject : ISimpleCOMObject, _ISimpleCOMObjectEvents_Event {
     }
     
     [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(2)))]
@@ -72,6 +139,8 @@ namespace Interop.SimpleCOMObject {
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(2)]
         public virtual extern void Method01([System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string strMessage);
+
+        public virtual extern event _ISimpleCOMObjectEvents_Event01EventHandler Event01;
     }
 }
 #pragma warning restore 1591
