@@ -32,13 +32,11 @@ namespace Interop.SimpleCOMObject {
         private System.Runtime.InteropServices.UCOMIConnectionPoint m_ConnectionPoint;
 
         private void Init() {
-            System.Runtime.InteropServices.UCOMIConnectionPoint tmp = null;
             // Interface ID of the event source interface, given as raw bytes; it must match the
             // identifier the component's connection point container exposes or no connection point
             // is found.
-            System.Guid g3 = new System.Guid(new byte[] {229,37,64,22,55,104,86,69,162,52,59,86,52,7,172,56});
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref g3, out tmp);
-            this.m_ConnectionPoint = ((System.Runtime.InteropServices.UCOMIConnectionPoint)(tmp));
+            System.Guid riid = new System.Guid(new byte[] {229,37,64,22,55,104,86,69,162,52,59,86,52,7,172,56});
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref riid, out this.m_ConnectionPoint);
             // The sink list is created only here, so Init must run before any sink is added or
             // removed.
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
